@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DamageSplash : MonoBehaviour {
+
+	public Image[] rf_imgs;
+
+	/// <summary>
+	/// On each enable, fades the images toward 0.1 alpha over 3 s, ignoring timeScale. The object
+	/// is disabled at 2 s, before the fade ends.
+	/// </summary>
+	void OnEnable(){
+
+		for (int i = 0; i < rf_imgs.Length; i++) {
+
+			rf_imgs [i].GetComponent<Image> ().CrossFadeAlpha (0.1f, 3.0f, true);
+
+		}
+
+		Invoke ("DisableMe", 2.0f);
+
+	}
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void DisableMe(){
+
+		gameObject.SetActive (false);
+
+	}
+
+}
