@@ -127,9 +127,9 @@ public class Scene_Controller : MonoBehaviour {
 
 			// Every enemy in the level uses the same prefab, selected_enemyIndex.
 			GameObject ref_obj =  Instantiate(ref_enemies_List[selected_enemyIndex],ref_startingPt.position,Quaternion.identity) as GameObject;
-			ref_obj.GetComponent<Enemy_AI>().ref_Petroling_POS = ref_Petroling_POS;
-			ref_obj.GetComponent<Enemy_AI>().ref_Hiding_POS = ref_Hiding_POS;
-			ref_obj.GetComponent<Enemy_AI>().ref_Fake_Targets_POS = ref_Fake_Targets_POS;
+			ref_obj.GetComponent<Movement_Test>().ref_Petroling_POS = ref_Petroling_POS;
+			ref_obj.GetComponent<Movement_Test>().ref_Hiding_POS = ref_Hiding_POS;
+			ref_obj.GetComponent<Movement_Test>().ref_Fake_Targets_POS = ref_Fake_Targets_POS;
 			Debug.Log("Enmey Meta Index is"+enemy_Seq_Index);
 			enemy_Seq_Index ++;
 		
