@@ -42,7 +42,8 @@ public class MovingPlayerEvents : MonoBehaviour {
 
 	void OnJoystickMoveEnd(MovingJoystick move){
 
-		// Releasing the joystick clears every direction, whatever joystick sent the event.
+		// Releasing the moving joystick clears every direction; the other joysticks are ignored.
+		if (move.joystickName == "MovingPlayer"){
 		ref_FPSRigidBodyWalker.canMoveForward = false;
 		
 		ref_FPSRigidBodyWalker.canMoveBackWard = false;
@@ -50,6 +51,7 @@ public class MovingPlayerEvents : MonoBehaviour {
 		ref_FPSRigidBodyWalker.canMoveRight = false;
 		
 		ref_FPSRigidBodyWalker.canMoveLeft = false;
+		}
 		
 	}
 

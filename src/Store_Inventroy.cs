@@ -66,9 +66,10 @@ public class Store_Inventroy : MonoBehaviour {
 
 	
 	private void unlock_allGuns () {
-		// Writes keys "Weapon_Sub_Item0" up to "Weapon_Sub_Item" plus (Length-1).
+		// Writes keys "Weapon_Sub_Item1" up to "Weapon_Sub_Item" plus Length, the 1-based keys
+		// that Set_WeaponsList and Get_Weapon_Status use.
 		for (int i=0; i<ref_Inventory_Types [1].ref_Inventory_Sub_Types.Length; i++) {
-			PlayerPrefs.SetInt ("Weapon_Sub_Item" + i, 1);
+			PlayerPrefs.SetInt ("Weapon_Sub_Item" + (i + 1), 1);
 		}
 	}
 
@@ -220,11 +221,11 @@ public class Store_Inventroy : MonoBehaviour {
 	}
 
 	public bool Consume_Madikit () {
-		// Returns true only if at least one medkit remains afterwards. For example, 2 becomes 1
-		// and returns true; 1 becomes 0 and returns false; 0 stays 0 and returns false.
+		// Returns true when a medkit was used. For example, 2 becomes 1 and 1 becomes 0, both
+		// returning true; 0 stays 0 and returns false.
 		int value = Get_Madikit () - 1;
 
-		if (value > 0) {
+		if (value >= 0) {
 			PlayerPrefs.SetInt ("Madikit", value);
 			return true;
 		} else {

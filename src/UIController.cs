@@ -275,10 +275,12 @@ public class UIController : MonoBehaviour
 
 			break;
 		case "Next":
-
-
-
-
+			// Plays the level after the one just completed, as Restart reloads, up to totalLevels.
+			set_sensivityValue();
+			Time.timeScale = 1;
+			if (Singleton<Game_Controller>.Instance.selected_Level < Singleton<Game_Controller>.Instance.totalLevels)
+				Singleton<Game_Controller>.Instance.selected_Level++;
+			SceneManager.LoadScene(Application.loadedLevelName);
 			break;
 		case "Skip":
 
