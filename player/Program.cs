@@ -37,7 +37,8 @@ public static partial class Player
 	{
 		var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return "";
-		var target = words.Length > 1 ? GameObject.Find (words [1]) : null;
+		if (words.Length < 2 && words [0] != "show") return Help + "\n";
+		var target = GameObject.Find (words [1 % words.Length]);
 		switch (words [0]) {
 		case "click":
 			var button = target?.GetComponent<Button> ();
@@ -49,15 +50,17 @@ public static partial class Player
 			return "";
 		case "set":
 			var slider = target?.GetComponent<Slider> ();
-			if (slider == null || words.Length < 3) return "no slider: " + line + "\n";
-			slider.value = float.Parse (words [2], CultureInfo.InvariantCulture);
+			if (slider == null || words.Length < 3 || !float.TryParse (words [2], NumberStyles.Float, CultureInfo.InvariantCulture, out float value))
+				return "no slider: " + line + "\n";
+			slider.value = value;
 			return "";
 		case "key":
-			if (words.Length < 2 || !Enum.TryParse (words [1], out KeyCode key)) return "no such key: " + line + "\n";
+			if (!Enum.TryParse (words [1], out KeyCode key)) return "no such key: " + line + "\n";
 			Input.Press (key);
 			return "";
 		case "wait":
-			for (int frames = (int)Math.Round (double.Parse (words [1], CultureInfo.InvariantCulture) / Engine.FrameTime); frames > 0 && !Engine.Quit; frames--)
+			if (!double.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds)) return Help + "\n";
+			for (int frames = (int)Math.Round (seconds / Engine.FrameTime); frames > 0 && !Engine.Quit; frames--)
 				Engine.Frame ();
 			return "";
 		case "show":

@@ -142,7 +142,7 @@ public static partial class Player
 		{
 			var button = Btn (store.ref_Pannles [panel], name, () => store.SubItemClicked (number));
 			return new Store_Inventroy.Inventory_subTypes { inventory_Sub_name = name, ref_obj = button, price = price, quantity = quantity,
-				equipped_text = Label (button.gameObject, name + "Owned", "Owned") };
+				equipped_text = panel == 1 ? Label (button.gameObject, name + "Owned", "Owned") : null };
 		}
 		var inventory = Add<Store_Inventroy> (canvas, "StoreInventory");
 		inventory.ref_Madikit_Text = Label (store.ref_Pannles [0], "MedkitCount");

@@ -24,11 +24,11 @@ namespace UnityEngine
 		public override bool Equals (object o) => base.Equals (o);
 		public override int GetHashCode () => base.GetHashCode ();
 
-		public static void Destroy (Object obj, float t = 0) => Engine.Destroy ((obj as Component)?.gameObject ?? (GameObject)obj, t);
+		public static void Destroy (Object obj, float t = 0) => Engine.Destroy ((GameObject)obj, t);
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) => Engine.Instantiate ((GameObject)original, position, rotation);
 		public static void DontDestroyOnLoad (Object target)
 		{
-			Engine.Root ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
+			Engine.Root ((GameObject)target).kept = true;
 		}
 		public static T FindObjectOfType<T> () where T : Object => FindObjectsOfType<T> ().FirstOrDefault ();
 		public static T[] FindObjectsOfType<T> () where T : Object =>

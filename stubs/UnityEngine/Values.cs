@@ -15,7 +15,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z = 0) { this.x = x; this.y = y; this.z = z; }
-		internal Vector3 (SN.Vector3 v) : this (v.X, v.Y, v.Z) { }
 		internal SN.Vector3 Numeric => new SN.Vector3 (x, y, z);
 
 		public static Vector3 up => new Vector3 (0, 1, 0);
