@@ -89,10 +89,7 @@ namespace UnityEngine
 			routines.RemoveAll (r => r.done);
 			foreach (var d in doomed.Where (d => d.at <= Time.time).ToList ()) {
 				doomed.Remove (d);
-				if (!d.go.destroyed) {
-					if (d.go.activeInHierarchy) Activated (d.go, false);
-					Unload (d.go.transform.GetComponentsInChildren<Transform> ().Select (t => t.gameObject).ToList ());
-				}
+				if (!d.go.destroyed) Unload (d.go.transform.GetComponentsInChildren<Transform> ().Select (t => t.gameObject).ToList ());
 			}
 			if (nextScene is int next) {
 				nextScene = null;
