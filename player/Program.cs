@@ -38,7 +38,7 @@ public static partial class Player
 		var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return "";
 		if (words.Length < 2 && words [0] != "show") return Help + "\n";
-		var target = GameObject.Find (words [1 % words.Length]);
+		var target = words.Length > 1 ? GameObject.Find (words [1]) : null;
 		switch (words [0]) {
 		case "click":
 			var button = target?.GetComponent<Button> ();

@@ -38,6 +38,7 @@ public abstract class PlayerTest : IDisposable
 	protected static T Get<T> (string name) => GameObject.Find (name).GetComponent<T> ();
 	protected static string TextOf (string name) => Get<Text> (name).text;
 	protected static bool Shown (string name) => GameObject.Find (name) != null;
+	/// <summary>Clicks the button if it can be clicked: for buttons that must be locked.</summary>
 	protected static bool Clickable (string name) => Player.Do ("click " + name) == "";
 
 	/// <summary>Lets time pass until the condition holds, failing after the given seconds.</summary>
