@@ -1,6 +1,6 @@
 // Stand-in for the first-person kit: the walker's move flags, the player's health and zoom, the
 // weapons and the camera look. There is no physics: a shot hits the nearest live enemy, as the
-// kit's ray would.
+// kit's ray would, and only one that has had its first frame, as a ray hits only what was drawn.
 using System.Linq;
 using UnityEngine;
 
@@ -38,7 +38,7 @@ public class PlayerWeapons : MonoBehaviour {
 		bulletsLeft [currentWeapon]--;
 		Singleton<Game_Controller>.Instance.ref_UIController.set_Ammos_Status (bulletsLeft [currentWeapon], clipSize [currentWeapon]);
 		Movement_Test target = FindObjectsOfType<Movement_Test> ()
-			.Where (e => e.ref_enemyStatus != Movement_Test.enemyStatus.death)
+			.Where (e => e.updated && e.ref_enemyStatus != Movement_Test.enemyStatus.death)
 			.OrderBy (e => Vector3.Distance (e.transform.position, transform.position)).FirstOrDefault ();
 		if (target != null) {
 			target.gameObject.SendMessage ("ApplyDamage", damage [currentWeapon]);

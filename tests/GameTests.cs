@@ -91,13 +91,16 @@ public class GameTests : PlayerTest
 	{
 		ToLevel (1, 1);
 		StartPlaying ();
-		Do ("wait 1.2", "click Fire");
-		Assert.Equal ("29/30", TextOf ("Ammo"));
+		Do ("wait 0.9");
+		Assert.Equal (Status.idle, Assert.Single (LiveEnemies ()).ref_enemyStatus);
+		// Shots in the frame the enemy appears miss it, as nothing drawn yet can be hit.
+		Do ("click Fire", "key F", "wait 0.3", "click Fire");
+		Assert.Equal ("27/30", TextOf ("Ammo"));
 		Assert.Equal (75, LiveEnemies () [0].health);
 		Do ("key F", "wait 0.1");
-		Assert.Equal ("28/30", TextOf ("Ammo"));
-		Do ("call Canvas firePressed", "wait 0.6", "call Canvas fireReleased", "wait 0.5");
 		Assert.Equal ("26/30", TextOf ("Ammo"));
+		Do ("call Canvas firePressed", "wait 0.6", "call Canvas fireReleased", "wait 0.5");
+		Assert.Equal ("24/30", TextOf ("Ammo"));
 		Assert.Equal ("1", TextOf ("Kills"));
 		Click ("Weapon");
 		Assert.Equal (1, Get<PlayerWeapons> ("Player").currentWeapon);

@@ -79,7 +79,7 @@ namespace UnityEngine
 				if (!c.started && Running (c)) { c.started = true; Message (c, "Start"); }
 			}
 			foreach (var c in Live.Where (g => g.activeInHierarchy).SelectMany (g => g.components).ToList ())
-				if (c.started && Running (c)) Message (c, "Update");
+				if (c.started && Running (c)) { Message (c, "Update"); c.updated = true; }
 			foreach (var i in invokes.Where (i => i.at <= Time.time).ToList ()) {
 				invokes.Remove (i);
 				if (!i.owner.destroyed) Message (i.owner, i.method);
@@ -207,7 +207,7 @@ namespace UnityEngine
 			foreach (var c in src.components.Skip (1)) {
 				var k = (Component)c.Clone ();
 				k.gameObject = go;
-				k.awoken = k.started = false;
+				k.awoken = k.started = k.updated = false;
 				go.components.Add (k);
 			}
 			foreach (var t in src.transform.children) Copy (t.gameObject, go.transform);

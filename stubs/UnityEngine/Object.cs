@@ -96,7 +96,7 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		internal bool awoken, started;
+		internal bool awoken, started, updated;
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T> () => gameObject.GetComponent<T> ();
