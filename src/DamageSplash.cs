@@ -6,13 +6,14 @@ public class DamageSplash : MonoBehaviour {
 	public Image[] rf_imgs;
 
 	/// <summary>
-	/// On each enable, fades the images toward 0.1 alpha over 3 s, ignoring timeScale. The object
+	/// On each enable, fades the images from full alpha toward 0.1 over 3 s, ignoring timeScale. The object
 	/// is disabled at 2 s, before the fade ends.
 	/// </summary>
 	void OnEnable(){
 
 		for (int i = 0; i < rf_imgs.Length; i++) {
 
+			rf_imgs [i].GetComponent<Image> ().CrossFadeAlpha (1.0f, 0.0f, true);
 			rf_imgs [i].GetComponent<Image> ().CrossFadeAlpha (0.1f, 3.0f, true);
 
 		}

@@ -83,8 +83,9 @@ public class GamePlayCanvasPanel : MonoBehaviour {
 			Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
 		}
 		
-		// The short wait lets the button sound start before acting. It runs on scaled time.
-		yield return new WaitForSeconds (0.1f);
+		// The short wait lets the button sound start before acting. It runs on real time, so it
+		// also ends while the game is paused.
+		yield return new WaitForSecondsRealtime (0.1f);
 		switch (btn_name) {
 		case "Pause":
 

@@ -106,13 +106,14 @@ public class Game_Controller : Singleton<Game_Controller> {
 	
 		Debug.Log (" SELECTED LEVEL IS "+selected_Level+"Total Level"+getAvailableLevels());
 
-		// Level 5 of the newest unlocked mission opens the next mission. This is checked before
-		// the per-level unlock.
+		// Level 5 of the newest unlocked mission opens the next mission. The per-level unlock
+		// below still opens the level after it.
 		if(selected_Level == 5 && selected_Mission == getAailableMissions() && selected_Mission < getTotalMissions()){
 
 			unlockNextMission();
 
-		}else if(selected_Level == getAvailableLevels()){
+		}
+		if(selected_Level == getAvailableLevels()){
 
 			Debug.Log("selected_Level"+selected_Level+"getTotalLevels"+getTotalLevels()+"selected_Mission"+selected_Mission+"avaialbe Missions"+getAailableMissions()+"selected_Mission"+selected_Mission+"Get Total MIssion"+getTotalMissions());
 			if(selected_Level == getTotalLevels() && selected_Mission == getAailableMissions() && selected_Mission < getTotalMissions()){

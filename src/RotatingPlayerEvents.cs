@@ -102,8 +102,9 @@ public class RotatingPlayerEvents : MonoBehaviour {
 			
 			// At 60 fps the blend factor is about 0.35 × (1/60) × 60 = 0.35 of the remaining gap
 			// per frame. Dividing by timeScale keeps the smoothing rate steady when time is
-			// slowed.
-			myTransform.rotation = Quaternion.Lerp(myTransform.rotation, originalRotation * xQuaternion * yQuaternion, smoothSpeed*Time.smoothDeltaTime*60F/Time.timeScale);
+			// slowed; at timeScale 0 there is nothing to divide by, and the player is not turned.
+			if (Time.timeScale > 0)
+				myTransform.rotation = Quaternion.Lerp(myTransform.rotation, originalRotation * xQuaternion * yQuaternion, smoothSpeed*Time.smoothDeltaTime*60F/Time.timeScale);
 			
 			
 		}

@@ -21,6 +21,8 @@ using UnityEngine.UI;
  	}
  	IEnumerator DamgeFade()
  	{
+		// Starts from full alpha again, as the last show faded it out.
+		GetComponent<Image>().CrossFadeAlpha (1,0,true);
 		GetComponent<Image>().CrossFadeAlpha (0,fade_duration,false);
         yield return new WaitForSeconds (fade_duration);
  		gameObject.SetActive (false);

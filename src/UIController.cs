@@ -138,8 +138,9 @@ public class UIController : MonoBehaviour
 			time = (int)oxygen_Value;
 			ref_timer.text =time+"";
 		}
-		// can_call_Status makes the cutscene start once. GameFailed clears it as well.
-		if (oxygen_Value <= 0 && can_call_Status){
+		// can_call_Status makes the cutscene start once. GameFailed clears it as well. Once the
+		// last enemy is dead the level is won, and running out of oxygen fails nothing.
+		if (oxygen_Value <= 0 && can_call_Status && !Singleton<Game_Controller>.Instance.ref_Scene_Controller.is_GameComplete){
 			can_call_Status = false;
 			disableObjectsForGameFail_VIDEO();
 			ref_fake_World.SetActive(true);
@@ -229,7 +230,7 @@ public class UIController : MonoBehaviour
 		{
 			Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
 		}
-		yield return new WaitForSeconds(0.1f);
+		yield return new WaitForSecondsRealtime(0.1f);
 		switch (btn_name) 
 		{
 		case "Pause":
@@ -349,9 +350,10 @@ public class UIController : MonoBehaviour
 		if (ref_HealthBar.fillAmount < 0.4f) {
 			ref_HealthBar.color = Color.red;
 		}
-		// Death runs the cutscene, which calls GameFailed itself when it ends.
-		if (ref_HealthBar.fillAmount <= 0.0f && Singleton<Game_Controller>.Instance.ref_UIController!=null)
+		// Death runs the cutscene once, which calls GameFailed itself when it ends.
+		if (ref_HealthBar.fillAmount <= 0.0f && Singleton<Game_Controller>.Instance.ref_UIController!=null && can_call_Status)
 		{
+			can_call_Status = false;
 			set_UIStatus(false);
 			disableObjectsForGameFail_VIDEO();
 			ref_fake_World.SetActive(true);
@@ -440,6 +442,9 @@ public class UIController : MonoBehaviour
 	public void FireG()
 	{
 		fireRate = Time.time;
+		// The weapon is found 0.5 s after Start; a shot before that has none to fire.
+		if (ref_playerWeapon == null)
+			return;
 		ref_playerWeapon.firee ();
 	}
 

@@ -155,6 +155,14 @@ public class GameTests : PlayerTest
 		WaitFor (() => Shown ("Blood"));
 		Assert.Equal ("attack", Get<Animation> ("Shark1").playing);
 		WaitFor (() => Shown ("FailPanel"));
+		// Oxygen running out after the last kill, before the complete panel shows, fails nothing.
+		Click ("FailRestart");
+		StartPlaying ();
+		WaitFor (() => UI.oxygen_Value < 4, 90);
+		Kill ();
+		Kill ();
+		WaitFor (() => Shown ("CompletePanel"));
+		Assert.True (Shown ("HUD") && !Shown ("FakeWorld"));
 	}
 
 	[Fact]
@@ -208,6 +216,10 @@ public class GameTests : PlayerTest
 		Click ("Resume");
 		Assert.Equal (1, Time.timeScale);
 		Assert.False (Shown ("PausePanel"));
+		Click ("Pause");
+		Do ("call Canvas ButtonClicked Resume", "wait 0.2");
+		Assert.Equal (1, Time.timeScale);
+		Assert.False (Shown ("PausePanel"));
 		var before = Get<Scene_Controller> ("Scene_Controller");
 		Click ("Pause", "PauseRestart");
 		Assert.True (before == null && Shown ("Scene_Controller"));
@@ -233,6 +245,9 @@ public class GameTests : PlayerTest
 		Assert.InRange (GameObject.Find ("Player").transform.eulerAngles.y, 1, 180);
 		Do ("call MovingPlayer Release");
 		Assert.False (walker.canMoveForward || walker.canMoveRight);
+		Click ("Pause");
+		Do ("call RotatingPlayer Move 1 0", "wait 0.1", "call RotatingPlayer Release");
+		Assert.False (float.IsNaN (GameObject.Find ("Player").transform.eulerAngles.y));
 	}
 
 	[Fact]
@@ -263,5 +278,13 @@ public class GameTests : PlayerTest
 		Do ("call Game_Controller unlockNextLevel");
 		Click ("Mission1");
 		Assert.False (Shown ("LevelLock2"));
+		// In a mission of ten levels, level 5 of the newest mission opens the next mission and level 6.
+		PlayerPrefs.SetInt ("Mission1Levels", 5);
+		Do ("call Game_Controller unlockMissionNO 1");
+		Click ("Back", "Mission1", "Level5");
+		Game_Controller.Instance.totalLevels = 10;
+		Do ("call Game_Controller unlockNextLevel");
+		Assert.Equal (2, PlayerPrefs.GetInt ("UnlockedMissions"));
+		Assert.Equal (6, PlayerPrefs.GetInt ("Mission1Levels"));
 	}
 }

@@ -39,7 +39,7 @@ namespace UnityEngine
 		{
 			Unload (Live.ToList ());
 			toStart.Clear (); invokes.Clear (); routines.Clear (); doomed.Clear ();
-			Time.time = Time.timeSinceLevelLoad = Time.deltaTime = Time.smoothDeltaTime = 0;
+			Time.time = Time.timeSinceLevelLoad = Time.deltaTime = Time.smoothDeltaTime = Time.realtimeSinceStartup = 0;
 			Time.timeScale = 1;
 			Errors = 0; Quit = false; nextScene = null; scene = -1;
 			PlayerPrefs.DeleteAll ();
@@ -72,6 +72,7 @@ namespace UnityEngine
 			Time.deltaTime = Time.smoothDeltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.timeSinceLevelLoad += Time.deltaTime;
+			Time.realtimeSinceStartup += FrameTime;
 			Input.Next ();
 			while (toStart.Count > 0) {
 				var c = toStart [0];
@@ -85,7 +86,8 @@ namespace UnityEngine
 				if (!i.owner.destroyed) Message (i.owner, i.method);
 			}
 			foreach (var r in routines.ToList ())
-				if (!r.done && (r.wait is WaitForSeconds ? Time.time >= r.until : !(r.wait is WWW w) || w.isDone)) Step (r);
+				if (!r.done && (r.wait is WaitForSeconds ? Time.time >= r.until
+					: r.wait is WaitForSecondsRealtime ? Time.realtimeSinceStartup >= r.until : !(r.wait is WWW w) || w.isDone)) Step (r);
 			routines.RemoveAll (r => r.done);
 			foreach (var d in doomed.Where (d => d.at <= Time.time).ToList ()) {
 				doomed.Remove (d);
@@ -180,6 +182,7 @@ namespace UnityEngine
 				r.done = !r.it.MoveNext ();
 				r.wait = r.done ? null : r.it.Current;
 				if (r.wait is WaitForSeconds w) r.until = Time.time + w.seconds;
+				if (r.wait is WaitForSecondsRealtime rw) r.until = Time.realtimeSinceStartup + rw.seconds;
 			} catch (Exception e) {
 				r.done = true;
 				Fault (e);
@@ -217,13 +220,20 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float timeScale = 1, deltaTime, smoothDeltaTime, time, timeSinceLevelLoad;
+		public static float timeScale = 1, deltaTime, smoothDeltaTime, time, timeSinceLevelLoad, realtimeSinceStartup;
 	}
 
 	public class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
+	}
+
+	/// <summary>Waits in real time, which goes on while timeScale is 0.</summary>
+	public class WaitForSecondsRealtime
+	{
+		internal readonly float seconds;
+		public WaitForSecondsRealtime (float seconds) { this.seconds = seconds; }
 	}
 
 	public static class Application
