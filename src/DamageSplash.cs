@@ -6,8 +6,8 @@ public class DamageSplash : MonoBehaviour {
 	public Image[] rf_imgs;
 
 	/// <summary>
-	/// On each enable, fades the images from full alpha toward 0.1 over 3 s, ignoring timeScale. The object
-	/// is disabled at 2 s, before the fade ends.
+	/// On each enable, fades the images from full alpha toward 0.1 over 3 s, ignoring timeScale.
+	/// The object is disabled at 2 s, before the fade ends.
 	/// </summary>
 	void OnEnable(){
 
