@@ -86,8 +86,7 @@ namespace UnityEngine
 				if (!i.owner.destroyed) Message (i.owner, i.method);
 			}
 			foreach (var r in routines.ToList ())
-				if (!r.done && (r.wait is WaitForSeconds ? Time.time >= r.until
-					: r.wait is WaitForSecondsRealtime ? Time.realtimeSinceStartup >= r.until : !(r.wait is WWW w) || w.isDone)) Step (r);
+				if (!r.done && (r.wait is WaitForSeconds s ? s.now >= r.until : !(r.wait is WWW w) || w.isDone)) Step (r);
 			routines.RemoveAll (r => r.done);
 			foreach (var d in doomed.Where (d => d.at <= Time.time).ToList ()) {
 				doomed.Remove (d);
@@ -181,8 +180,7 @@ namespace UnityEngine
 			try {
 				r.done = !r.it.MoveNext ();
 				r.wait = r.done ? null : r.it.Current;
-				if (r.wait is WaitForSeconds w) r.until = Time.time + w.seconds;
-				if (r.wait is WaitForSecondsRealtime rw) r.until = Time.realtimeSinceStartup + rw.seconds;
+				if (r.wait is WaitForSeconds w) r.until = w.now + w.seconds;
 			} catch (Exception e) {
 				r.done = true;
 				Fault (e);
@@ -227,13 +225,15 @@ namespace UnityEngine
 	{
 		internal readonly float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
+		/// <summary>The clock that it counts on: scaled time.</summary>
+		internal virtual float now => Time.time;
 	}
 
 	/// <summary>Waits in real time, which goes on while timeScale is 0.</summary>
-	public class WaitForSecondsRealtime
+	public class WaitForSecondsRealtime : WaitForSeconds
 	{
-		internal readonly float seconds;
-		public WaitForSecondsRealtime (float seconds) { this.seconds = seconds; }
+		public WaitForSecondsRealtime (float seconds) : base (seconds) { }
+		internal override float now => Time.realtimeSinceStartup;
 	}
 
 	public static class Application
