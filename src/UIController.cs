@@ -32,7 +32,7 @@ public class UIController : MonoBehaviour
 
 	public Image ref_HealthBar;
 	private bool canFire;
-	private float fireRate;
+	private float lastFireTime;
 	private PlayerWeapons ref_playerWeapon;
 	public Image ref_OxygenBar;
 	public Text ref_timer;
@@ -151,9 +151,9 @@ public class UIController : MonoBehaviour
 			FireG ();
 		}
 		
-		// Holding fire repeats a shot every 0.27 s. fireRate holds the time of the last shot.
+		// Holding fire repeats a shot every 0.27 s.
 		if (canFire) {
-			if(Time.time - fireRate > 0.27f)
+			if(Time.time - lastFireTime > 0.27f)
 			{
 				FireG();
 			}
@@ -441,7 +441,7 @@ public class UIController : MonoBehaviour
 
 	public void FireG()
 	{
-		fireRate = Time.time;
+		lastFireTime = Time.time;
 		// The weapon is found 0.5 s after Start; a shot before that has none to fire.
 		if (ref_playerWeapon == null)
 			return;
