@@ -120,7 +120,7 @@ public class Store_Inventroy : MonoBehaviour {
 	public void Set_Inventory (string key, int quantity) {
 		// Adds to whatever is stored under the key, starting from 0 if it is absent. Repeated buys
 		// stack.
-		PlayerPrefs.SetInt (string.Empty + key, PlayerPrefs.GetInt (string.Empty + key, 0) + quantity);
+		PlayerPrefs.SetInt (key, PlayerPrefs.GetInt (key, 0) + quantity);
 
 		UpdateUI ();
 	}

@@ -30,7 +30,7 @@ public class WebTextFileChecker : MonoBehaviour {
 
 	IEnumerator checkInternetConnection() {
 		
-		WWW www = new UnityEngine.WWW("http://google.com");
+		WWW www = new WWW("http://google.com");
 		yield return www;
 		
 		if (www.error != null) {
@@ -53,7 +53,7 @@ public class WebTextFileChecker : MonoBehaviour {
 	
 	IEnumerator CallFinal(){
 		
-		WWW www = new UnityEngine.WWW(url);
+		WWW www = new WWW(url);
 		yield return www;
 		
 		if (www.error == null) {
