@@ -40,9 +40,7 @@ public class Game_Controller : Singleton<Game_Controller> {
 	int getAailableMissions(){
 
 		// Defaults to 1, so the first mission is open with no saved data.
-		int get = PlayerPrefs.GetInt ("UnlockedMissions", 1);
-
-		return get;
+		return PlayerPrefs.GetInt ("UnlockedMissions", 1);
 
 	}
 	int getTotalMissions(){

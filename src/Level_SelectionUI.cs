@@ -104,8 +104,7 @@ public class Level_SelectionUI : MonoBehaviour {
 	{
 		// The unlock count is saved per mission, for example "Mission2Levels". The default of 1
 		// keeps the first level open.
-		int temp_avalableLevels =  PlayerPrefs.GetInt("Mission"+selectedMission+"Levels", 1);
-		return temp_avalableLevels;
+		return PlayerPrefs.GetInt("Mission"+selectedMission+"Levels", 1);
 	}
 	
 	public void ButtonClicked(int levelNO)

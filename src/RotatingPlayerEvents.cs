@@ -32,8 +32,7 @@ public class RotatingPlayerEvents : MonoBehaviour {
 
 		// Keep only the main camera's yaw as the base rotation, dropping pitch and roll, so
 		// joystick angles are measured from the camera's heading at start.
-		Vector3 tSet = new Vector3(0,Camera.main.transform.eulerAngles.y,0);
-		originalRotation.eulerAngles = tSet;
+		originalRotation.eulerAngles = new Vector3(0,Camera.main.transform.eulerAngles.y,0);
 
 
 		// sensitivityAmt is the value the handler actually uses, copied once from the inspector

@@ -39,10 +39,9 @@ public class Setting_Screen : MonoBehaviour {
 	
 	public void Set_Sensitivity () {
 	
-		float val = sensitivity_Slider.value;
 		// The raw slider value is stored as-is, with no rescaling, so its range is the slider's
 		// own min and max.
-		Singleton<Game_Controller>.Instance.ref_Constants._Set_Sensitivity_Bar (val);
+		Singleton<Game_Controller>.Instance.ref_Constants._Set_Sensitivity_Bar (sensitivity_Slider.value);
 
 	}
 

@@ -370,8 +370,7 @@ public class UIController : MonoBehaviour
 	void update_Health()
 	{
 		// The "Madikit" key holds the medkit count, defaulting to 1.
-		int ref_healthVal = PlayerPrefs.GetInt("Madikit",1);
-		ref_availble_HealthTEXT.text = ref_healthVal.ToString();
+		ref_availble_HealthTEXT.text = PlayerPrefs.GetInt("Madikit",1).ToString();
 	}
 	public void consume_Health()
 	{
